@@ -134,7 +134,7 @@ namespace WebService
             }
         }
 
-        private void OnStop()
+        public void OnStop()
         {
             try
             {

@@ -46,6 +46,11 @@ namespace WebService
             Logger.WriteMessage("Служба запущена", EventLogEntryType.Information);
         }
 
+        protected override void OnStop()
+        {
+            RFID_bw.OnStop();
+        }
+
         private static BackgroundWorker serverWorker = new BackgroundWorker();
         public static BackgroundWorker RFIDReader = new BackgroundWorker();
         private static RestServices RESTServices = new RestServices();
