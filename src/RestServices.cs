@@ -130,7 +130,7 @@ namespace WebService
                     if (global::WebService.Properties.Settings.Default.CheckEAS)
                     {
 
-                        LabVal.EAS = WebAdaptorService.RFID_bw.CheckTag(item);
+                        LabVal.EAS = WebAdaptorService.RFID_bw.CheckTag(LongTagEPC(item));
 
                         if (!(global::WebService.Properties.Settings.Default.InvertEAS))
                         LabVal.EAS = !(LabVal.EAS );
