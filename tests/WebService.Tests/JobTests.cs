@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+using static WebService.Tests.ServiceFixture;
+
+namespace WebService.Tests
+{
+    [Collection("Service")]
+    public class JobTests
+    {
+        private readonly ServiceFixture fixture;
+
+        public JobTests(ServiceFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void AboutAnswersProgramAndVersion()
+        {
+            Assert.EndsWith("ПО: WebService, Версия: 1.0.0.0\"", Get());
+        }
+
+        [Fact]
+        public void OptionsAnswersCorsHeaders()
+        {
+            var headers = Options();
+            Assert.Equal("*", headers["Access-Control-Allow-Origin"]);
+            Assert.Equal("POST, OPTIONS, GET", headers["Access-Control-Allow-Methods"]);
+            Assert.Contains("Content-Type", headers["Access-Control-Allow-Headers"]);
+        }
+
+        [Fact]
+        public void ReaderDataGetListsTagsInField()
+        {
+            var result = Post<ReaderData_Get_Result>("ReaderData_Get").ReaderData_GetResult;
+            Assert.True(result.IsReaderOpen);
+            Assert.Equal(new[] { Tag1, Tag2 }, result.Labels.Select(l => l.Value));
+        }
+
+        [Fact]
+        public void ReaderDataEasGetShowsEasOfEachTag()
+        {
+            WebAdaptorService.RFID_bw.SignTag(Tag1);
+            WebAdaptorService.RFID_bw.ClearSign(Tag2);
+            var result = Post<ReaderData_EAS_Get>("ReaderData_EAS_Get").ReaderData_EAS_GetResult;
+            Assert.True(result.IsReaderOpen);
+            Assert.Equal(new[] { Tag1 + ":False", Tag2 + ":True" }, result.Labels.Select(l => l.Value + ":" + l.EAS));
+        }
+
+        [Fact]
+        public void LabelEasCheckAnswersTagState()
+        {
+            WebAdaptorService.RFID_bw.SignTag(Tag1);
+            Assert.Equal(0, Check(Tag1));
+            WebAdaptorService.RFID_bw.ClearSign(Tag1);
+            Assert.Equal(1, Check(Tag1));
+        }
+
+        [Fact]
+        public void LabelEasSetWritesTheTag()
+        {
+            Assert.Equal(1, Set(Tag2, 0));
+            Assert.Equal(0, Check(Tag2));
+            Assert.Equal(1, Set(Tag2, 1));
+            Assert.Equal(1, Check(Tag2));
+            Assert.True(Post<ReaderData_EAS_Get>("ReaderData_EAS_Get").ReaderData_EAS_GetResult.Labels.Single(l => l.Value == Tag2).EAS);
+        }
+
+        [Fact]
+        public void LabelLockAnswersFalse()
+        {
+            Assert.False(Post<Label_Lock>("Label_Lock", "{\"Label\":\"" + Tag1 + "\"}").Label_LockResult);
+        }
+
+        [Fact]
+        public void DanishOperationsAnswerStatusWithReader()
+        {
+            Assert.Equal(new object[] { true, 2, 2, 2, 2 }, Danish());
+        }
+
+        [Fact]
+        public void StopClosesReaderAndLogs()
+        {
+            var log = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                fixture.Service.Stop();
+                Assert.Contains("Служба остановлена", log.ToString());
+                Assert.Empty(Post<ReaderData_Get_Result>("ReaderData_Get").ReaderData_GetResult.Labels);
+            }
+            finally
+            {
+                Console.SetOut(console);
+                WebAdaptorService.RFID_bw = new RFIDReader();
+            }
+        }
+    }
+}
