@@ -31,6 +31,7 @@ namespace WebService
             InitializeComponent();
 
             serverWorker.DoWork += serverWorker_DoWork;
+            serverWorker.RunWorkerCompleted += serverWorker_RunWorkerCompleted;
             serverWorker.RunWorkerAsync();
 
 
@@ -62,6 +63,14 @@ namespace WebService
             {
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Рабочий поток завершается только с ошибкой открытия веб-сервиса
+        /// </summary>
+        private static void serverWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            Logger.WriteMessage("Веб-сервис не запущен: " + e.Error.Message, EventLogEntryType.Error);
         }
 
         protected override void Dispose(bool disposing)

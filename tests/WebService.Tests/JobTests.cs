@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 using static WebService.Tests.ServiceFixture;
 
@@ -14,6 +16,33 @@ namespace WebService.Tests
         public JobTests(ServiceFixture fixture)
         {
             this.fixture = fixture;
+        }
+
+        [Fact]
+        public async Task StartLogsConnectionThatCannotOpen()
+        {
+            string lockFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".lock");
+            var start = new ProcessStartInfo("mono-service", "--no-daemon -l:" + lockFile + " " + typeof(WebAdaptorService).Assembly.Location)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (var service = Process.Start(start))
+            {
+                var error = Task.Run(() =>
+                {
+                    string line;
+                    while ((line = service.StandardOutput.ReadLine()) != null && !line.StartsWith("Error: "))
+                    {
+                    }
+                    return line;
+                });
+                bool logged = await Task.WhenAny(error, Task.Delay(30000)) == error;
+                service.Kill();
+                File.Delete(lockFile);
+                Assert.True(logged);
+                Assert.NotNull(await error);
+            }
         }
 
         [Fact]
