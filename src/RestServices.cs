@@ -507,6 +507,8 @@ namespace WebService
         private List<string> LabelList;
         private string LongTagEPC(string shortEPC)
         {
+            if (LabelList == null)
+                ParseTags(WebAdaptorService.RFID_bw.ReadTags());
             foreach (string tag in LabelList)
             {
                 try

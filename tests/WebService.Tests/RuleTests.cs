@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using Xunit;
 using static WebService.Tests.ServiceFixture;
 
@@ -39,6 +40,10 @@ namespace WebService.Tests
             Settings.ConstEPC = 16;
             try
             {
+                // a set before any read still reaches the full EPC
+                var services = typeof(WebAdaptorService).GetField("RESTServices", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                typeof(RestServices).GetField("LabelList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(services, null);
+                Assert.Equal(1, Set("2561", 1));
                 Assert.Equal(new[] { "412111945", "2561" },
                     Post<ReaderData_Get_Result>("ReaderData_Get").ReaderData_GetResult.Labels.Select(l => l.Value));
                 WebAdaptorService.RFID_bw.ClearSign(Tag2);
