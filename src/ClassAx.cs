@@ -94,7 +94,7 @@ namespace WebService
 
             _errtxt = "";
             // A COM exception is caught so this method still returns the code, which stays 0 if
-            // GetError throws before setting it, with _errtxt left empty.
+            // GetError throws before setting it, with the exception's text in _errtxt.
             try
             {
                 _errtxt=mySOLRETORActiveX.GetError(ref Error);
@@ -103,6 +103,7 @@ namespace WebService
             {
                 string _msgtxt = "error\n";
                 _msgtxt += exc;
+                _errtxt = _msgtxt;
             }
             return Error;
         }

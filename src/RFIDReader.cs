@@ -31,6 +31,7 @@ namespace WebService
                     }
                     catch (Exception e)
                     {
+                        Logger.WriteMessage("Ошибка чтения меток: " + e.Message, EventLogEntryType.Error);
                     }
                 }
             }
@@ -51,6 +52,7 @@ namespace WebService
                     }
                     catch (Exception e)
                     {
+                        Logger.WriteMessage("Ошибка записи EAS: " + e.Message, EventLogEntryType.Error);
                     }
                 }
             }
@@ -70,6 +72,7 @@ namespace WebService
                     }
                     catch (Exception e)
                     {
+                        Logger.WriteMessage("Ошибка сброса EAS: " + e.Message, EventLogEntryType.Error);
                     }
                 }
             }
@@ -91,6 +94,7 @@ namespace WebService
                 }
                 catch (Exception e)
                 {
+                    Logger.WriteMessage("Ошибка проверки EAS: " + e.Message, EventLogEntryType.Error);
                 }
             }
             return bResult;

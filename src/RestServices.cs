@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Xml.Serialization;
 using System.Xml;
@@ -80,6 +81,7 @@ namespace WebService
             }
             catch (Exception e)
             {
+                Logger.WriteMessage("Ошибка разбора меток: " + e.Message, EventLogEntryType.Error);
             }
 
             return Result;
@@ -143,6 +145,7 @@ namespace WebService
             }
             catch (Exception e)
             {
+                Logger.WriteMessage("Ошибка разбора меток: " + e.Message, EventLogEntryType.Error);
             }
 
             return Result;
