@@ -49,9 +49,7 @@ namespace WebService
 
 
 
-            ReaderData_Get_Result Result = ReadTags();
-
-            return Result;
+            return ReadTags();
         }
 
         private ReaderData_Get_Result ReadTags()
@@ -102,9 +100,7 @@ namespace WebService
                 WebOperationContext.Current.OutgoingResponse.Headers.Add("Access-Control-Allow-Headers", "Content-Type, Accept, Authorization, x-requested-with");
             }
 
-            ReaderData_EAS_Get Result = ReadTagsEAS();
-
-            return Result;
+            return ReadTagsEAS();
         }
 
         private ReaderData_EAS_Get ReadTagsEAS()
@@ -300,11 +296,9 @@ namespace WebService
                 WebOperationContext.Current.OutgoingResponse.Headers.Add("Access-Control-Allow-Headers", "Content-Type, Accept, Authorization, x-requested-with");
             }
             string Param = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage.ToString();
-            var requestMessage = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
             XmlDocument doc = new XmlDocument();
 
-            doc.LoadXml(requestMessage.ToString());
-            var o = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
+            doc.LoadXml(Param);
             
             Label_EAS_Set Result = new Label_EAS_Set();
             
@@ -363,11 +357,9 @@ namespace WebService
                 WebOperationContext.Current.OutgoingResponse.Headers.Add("Access-Control-Allow-Headers", "Content-Type, Accept, Authorization, x-requested-with");
             }
             string Param = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage.ToString();
-            var requestMessage = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
             XmlDocument doc = new XmlDocument();
 
-            doc.LoadXml(requestMessage.ToString());
-            var o = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
+            doc.LoadXml(Param);
             Label_Danish_Book_Init Result = new Label_Danish_Book_Init();
             Result.Label_Danish_Book_InitResult = 2;
            
@@ -400,11 +392,9 @@ namespace WebService
                 WebOperationContext.Current.OutgoingResponse.Headers.Add("Access-Control-Allow-Headers", "Content-Type, Accept, Authorization, x-requested-with");
             }
             string Param = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage.ToString();
-            var requestMessage = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
             XmlDocument doc = new XmlDocument();
 
-            doc.LoadXml(requestMessage.ToString());
-            var o = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
+            doc.LoadXml(Param);
             Label_Danish_UserCard_Init Result = new Label_Danish_UserCard_Init();
             Result.Label_Danish_UserCard_InitResult = 2;
             Label_Danish_UserCard_Init_ASK DanishCard_Param = new Label_Danish_UserCard_Init_ASK();
@@ -434,11 +424,9 @@ namespace WebService
                 WebOperationContext.Current.OutgoingResponse.Headers.Add("Access-Control-Allow-Headers", "Content-Type, Accept, Authorization, x-requested-with");
             }
             string Param = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage.ToString();
-            var requestMessage = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
             XmlDocument doc = new XmlDocument();
 
-            doc.LoadXml(requestMessage.ToString());
-            var o = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
+            doc.LoadXml(Param);
 
             Label_Danish_DataRead Result = new Label_Danish_DataRead();
             Result.Label_Danish_DataReadResult.OperationStatus = 2;
@@ -473,11 +461,9 @@ namespace WebService
                 WebOperationContext.Current.OutgoingResponse.Headers.Add("Access-Control-Allow-Headers", "Content-Type, Accept, Authorization, x-requested-with");
             }
             string Param = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage.ToString();
-            var requestMessage = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
             XmlDocument doc = new XmlDocument();
 
-            doc.LoadXml(requestMessage.ToString());
-            var o = System.ServiceModel.OperationContext.Current.RequestContext.RequestMessage;
+            doc.LoadXml(Param);
 
             Label_Danish_DataWrite Result = new Label_Danish_DataWrite();
 
@@ -502,8 +488,7 @@ namespace WebService
         public string About()
         {
 
-            string Version = "ООО «BravoZa»,  ПО: " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Name + ", Версия: " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            return Version;
+            return "ООО «BravoZa»,  ПО: " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Name + ", Версия: " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
         }
 
