@@ -68,7 +68,7 @@ namespace WebService
         // Add Label_Danish_UserCard_Init - Result
         [OperationContract]
         [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, UriTemplate = "/Label_Danish_UserCard_Init")]
-        Label_Danish_UserCard_Init DanishUserCarsInit();
+        Label_Danish_UserCard_Init DanishUserCardInit();
 
         //
         // Add Label_Danish_DataRead - Result

@@ -383,7 +383,7 @@ namespace WebService
             return Result;
         }
 
-        public Label_Danish_UserCard_Init DanishUserCarsInit()
+        public Label_Danish_UserCard_Init DanishUserCardInit()
         {
             WebOperationContext.Current.OutgoingResponse.Headers.Add("Access-Control-Allow-Origin", "*");
             if (WebOperationContext.Current.IncomingRequest.Method == "POST")
