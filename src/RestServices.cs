@@ -60,10 +60,10 @@ namespace WebService
             List<Labels> LabVals = new List<Labels>();
             try
             {
-                if (WebAdaptorService.RFID_bw.BReaderIsConnected)
+                if (WebAdaptorService.RFIDReader.BReaderIsConnected)
                     Result.ReaderData_GetResult.IsReaderOpen = true;
 
-                StrRes = WebAdaptorService.RFID_bw.ReadTags();
+                StrRes = WebAdaptorService.RFIDReader.ReadTags();
 
                 List<string> Tags;
                 Tags = ParseTags(StrRes);
@@ -112,10 +112,10 @@ namespace WebService
 
             try
             {
-                if (WebAdaptorService.RFID_bw.BReaderIsConnected)
+                if (WebAdaptorService.RFIDReader.BReaderIsConnected)
                     Result.ReaderData_EAS_GetResult.IsReaderOpen = true;
 
-                StrRes = WebAdaptorService.RFID_bw.ReadTags();
+                StrRes = WebAdaptorService.RFIDReader.ReadTags();
 
                 List<string> Tags;
                 Tags = ParseTags(StrRes);
@@ -128,7 +128,7 @@ namespace WebService
                     if (global::WebService.Properties.Settings.Default.CheckEAS)
                     {
 
-                        LabVal.EAS = WebAdaptorService.RFID_bw.CheckTag(LongTagEPC(item));
+                        LabVal.EAS = WebAdaptorService.RFIDReader.CheckTag(LongTagEPC(item));
 
                         if (!(global::WebService.Properties.Settings.Default.InvertEAS))
                         LabVal.EAS = !(LabVal.EAS );
@@ -167,7 +167,7 @@ namespace WebService
 
             try
             {
-                if (WebAdaptorService.RFID_bw.BReaderIsConnected)
+                if (WebAdaptorService.RFIDReader.BReaderIsConnected)
                     Result.ReaderData_EAS_Danish_GetResult.IsReaderOpen = true;
 
             }
@@ -213,18 +213,18 @@ namespace WebService
 
             try
             {
-                if (WebAdaptorService.RFID_bw.BReaderIsConnected)
+                if (WebAdaptorService.RFIDReader.BReaderIsConnected)
                 {
                     if (global::WebService.Properties.Settings.Default.InvertEAS)
                     {
-                        if (WebAdaptorService.RFID_bw.CheckTag(EAS_Param.Label))
+                        if (WebAdaptorService.RFIDReader.CheckTag(EAS_Param.Label))
                             Result.Label_EAS_CheckResult = 1;
                         else
                             Result.Label_EAS_CheckResult = 0;
                     }
                     else
                     {
-                        if (WebAdaptorService.RFID_bw.CheckTag(EAS_Param.Label))
+                        if (WebAdaptorService.RFIDReader.CheckTag(EAS_Param.Label))
                             Result.Label_EAS_CheckResult = 0;
                         else
                             Result.Label_EAS_CheckResult = 1;
@@ -268,7 +268,7 @@ namespace WebService
 
             try
             {
-                if (WebAdaptorService.RFID_bw.BReaderIsConnected)
+                if (WebAdaptorService.RFIDReader.BReaderIsConnected)
                 {
                     Result.Label_LockResult = false;
                 }
@@ -315,21 +315,21 @@ namespace WebService
 
             try
             {
-                if (WebAdaptorService.RFID_bw.BReaderIsConnected && EAS_Param.Label!=null)
+                if (WebAdaptorService.RFIDReader.BReaderIsConnected && EAS_Param.Label!=null)
                 {
                     if (global::WebService.Properties.Settings.Default.InvertEAS)
                     {
                         if (EAS_Param.Value == 1)
-                            boOut = WebAdaptorService.RFID_bw.SignTag(EAS_Param.Label);
+                            boOut = WebAdaptorService.RFIDReader.SignTag(EAS_Param.Label);
                         else
-                            boOut = WebAdaptorService.RFID_bw.ClearSign(EAS_Param.Label);
+                            boOut = WebAdaptorService.RFIDReader.ClearSign(EAS_Param.Label);
                     }
                     else
                     {
                         if (EAS_Param.Value == 1)
-                            boOut = WebAdaptorService.RFID_bw.ClearSign(EAS_Param.Label);
+                            boOut = WebAdaptorService.RFIDReader.ClearSign(EAS_Param.Label);
                         else
-                            boOut = WebAdaptorService.RFID_bw.SignTag(EAS_Param.Label);
+                            boOut = WebAdaptorService.RFIDReader.SignTag(EAS_Param.Label);
                     }
                     if (boOut)
                         Result.Label_EAS_SetResult = 1;
@@ -374,7 +374,7 @@ namespace WebService
 
 
 
-            if (!WebAdaptorService.RFID_bw.BReaderIsConnected)
+            if (!WebAdaptorService.RFIDReader.BReaderIsConnected)
             {
                 Result.Label_Danish_Book_InitResult = 0;
             }
@@ -406,7 +406,7 @@ namespace WebService
             }
             catch (Exception e) { }
 
-            if (!WebAdaptorService.RFID_bw.BReaderIsConnected)
+            if (!WebAdaptorService.RFIDReader.BReaderIsConnected)
             {
                 Result.Label_Danish_UserCard_InitResult = 0;
             }
@@ -444,7 +444,7 @@ namespace WebService
             }
             catch (Exception e) { }
 
-            if (!WebAdaptorService.RFID_bw.BReaderIsConnected)
+            if (!WebAdaptorService.RFIDReader.BReaderIsConnected)
             {
                 Result.Label_Danish_DataReadResult.OperationStatus= 0;
             }
@@ -477,7 +477,7 @@ namespace WebService
             }
             catch (Exception e) { }
 
-            if (!WebAdaptorService.RFID_bw.BReaderIsConnected)
+            if (!WebAdaptorService.RFIDReader.BReaderIsConnected)
             {
                 Result.Label_Danish_DataWriteResult = 0;
             }
@@ -496,7 +496,7 @@ namespace WebService
         private string LongTagEPC(string shortEPC)
         {
             if (LabelList == null)
-                ParseTags(WebAdaptorService.RFID_bw.ReadTags());
+                ParseTags(WebAdaptorService.RFIDReader.ReadTags());
             foreach (string tag in LabelList)
             {
                 try

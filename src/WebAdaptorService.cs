@@ -12,7 +12,7 @@ namespace WebService
 {
     public class WebAdaptorService : ServiceBase
     {
-        public static RFIDReader RFID_bw;
+        public static RFIDReader RFIDReader;
 
         public object locker = new object();
         /// <summary>
@@ -35,7 +35,7 @@ namespace WebService
             serverWorker.RunWorkerAsync();
 
 
-            RFID_bw = new RFIDReader();
+            RFIDReader = new RFIDReader();
 
 
 
@@ -49,11 +49,11 @@ namespace WebService
 
         protected override void OnStop()
         {
-            RFID_bw.OnStop();
+            RFIDReader.OnStop();
         }
 
         private static BackgroundWorker serverWorker = new BackgroundWorker();
-        public static BackgroundWorker RFIDReader = new BackgroundWorker();
+        public static BackgroundWorker RFID_bw = new BackgroundWorker();
         private static RestServices RESTServices = new RestServices();
         private static void serverWorker_DoWork(object sender, DoWorkEventArgs e)
         {

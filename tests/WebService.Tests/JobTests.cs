@@ -71,8 +71,8 @@ namespace WebService.Tests
         [Fact]
         public void ReaderDataEasGetShowsEasOfEachTag()
         {
-            WebAdaptorService.RFID_bw.SignTag(Tag1);
-            WebAdaptorService.RFID_bw.ClearSign(Tag2);
+            WebAdaptorService.RFIDReader.SignTag(Tag1);
+            WebAdaptorService.RFIDReader.ClearSign(Tag2);
             var result = Post<ReaderData_EAS_Get>("ReaderData_EAS_Get").ReaderData_EAS_GetResult;
             Assert.True(result.IsReaderOpen);
             Assert.Equal(new[] { Tag1 + ":False", Tag2 + ":True" }, result.Labels.Select(l => l.Value + ":" + l.EAS));
@@ -81,9 +81,9 @@ namespace WebService.Tests
         [Fact]
         public void LabelEasCheckAnswersTagState()
         {
-            WebAdaptorService.RFID_bw.SignTag(Tag1);
+            WebAdaptorService.RFIDReader.SignTag(Tag1);
             Assert.Equal(0, Check(Tag1));
-            WebAdaptorService.RFID_bw.ClearSign(Tag1);
+            WebAdaptorService.RFIDReader.ClearSign(Tag1);
             Assert.Equal(1, Check(Tag1));
         }
 
@@ -124,7 +124,7 @@ namespace WebService.Tests
             finally
             {
                 Console.SetOut(console);
-                WebAdaptorService.RFID_bw = new RFIDReader();
+                WebAdaptorService.RFIDReader = new RFIDReader();
             }
         }
     }

@@ -21,10 +21,10 @@ namespace WebService.Tests
             try
             {
                 Assert.Equal(1, Set(Tag1, 1));
-                Assert.True(WebAdaptorService.RFID_bw.CheckTag(Tag1));
+                Assert.True(WebAdaptorService.RFIDReader.CheckTag(Tag1));
                 Assert.Equal(1, Check(Tag1));
                 Assert.Equal(1, Set(Tag1, 0));
-                Assert.False(WebAdaptorService.RFID_bw.CheckTag(Tag1));
+                Assert.False(WebAdaptorService.RFIDReader.CheckTag(Tag1));
                 Assert.Equal(0, Check(Tag1));
             }
             finally
@@ -46,9 +46,9 @@ namespace WebService.Tests
                 Assert.Equal(1, Set("2561", 1));
                 Assert.Equal(new[] { "412111945", "2561" },
                     Post<ReaderData_Get_Result>("ReaderData_Get").ReaderData_GetResult.Labels.Select(l => l.Value));
-                WebAdaptorService.RFID_bw.ClearSign(Tag2);
+                WebAdaptorService.RFIDReader.ClearSign(Tag2);
                 Assert.Equal(1, Set("2561", 0));
-                Assert.True(WebAdaptorService.RFID_bw.CheckTag(Tag2));
+                Assert.True(WebAdaptorService.RFIDReader.CheckTag(Tag2));
                 Assert.Equal(0, Check("2561"));
                 Assert.False(Post<ReaderData_EAS_Get>("ReaderData_EAS_Get").ReaderData_EAS_GetResult.Labels.Single(l => l.Value == "2561").EAS);
             }
@@ -62,11 +62,11 @@ namespace WebService.Tests
         [Fact]
         public void WithoutReaderOperationsAnswerClosed()
         {
-            var reader = WebAdaptorService.RFID_bw;
+            var reader = WebAdaptorService.RFIDReader;
             Environment.SetEnvironmentVariable("SKYERDAX_TAGS", TagsFile + ".missing");
             try
             {
-                WebAdaptorService.RFID_bw = new RFIDReader();
+                WebAdaptorService.RFIDReader = new RFIDReader();
                 Assert.False(Post<ReaderData_Get_Result>("ReaderData_Get").ReaderData_GetResult.IsReaderOpen);
                 Assert.Equal(-1, Check(Tag1));
                 Assert.Equal(0, Set(Tag1, 1));
@@ -75,7 +75,7 @@ namespace WebService.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("SKYERDAX_TAGS", TagsFile);
-                WebAdaptorService.RFID_bw = reader;
+                WebAdaptorService.RFIDReader = reader;
             }
         }
 
